@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace PictureScan
+{
+    public partial class About : PhoneApplicationPage
+    {
+        // Constructor
+        public About()
+        {
+            // The page has no logic of its own; all of its content comes from XAML.
+            InitializeComponent();
+        }
+    }
+}

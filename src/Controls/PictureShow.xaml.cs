@@ -1,0 +1,33 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+using WP7MultiTouch;
+using System.Windows.Interactivity;
+
+
+namespace PictureScan.Controls
+{
+    public partial class PictureShow : PhoneApplicationPage
+    {
+        public PictureShow()
+        {
+            InitializeComponent();
+            // Reads the image that the item set just before navigating; a new page instance reads
+            // the current value again.
+            image1.Source = PictureListBoxItem.bi ;
+
+            // The constructor runs before layout, so these sizes are normally zero at this point.
+            double height = image1.ActualHeight;
+            double widcth = image1.ActualWidth;
+
+
+            // Only moves when a MultiTouchBehavior is attached, which the page's XAML does attach.
+            var b = Interaction.GetBehaviors(this.image1).OfType<MultiTouchBehavior>();
+            if(b.ToList().Count > 0)
+            b.First().Move(new System.Windows.Point(100, 250),widcth,height );
+        }
+    }
+}
