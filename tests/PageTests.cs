@@ -22,7 +22,7 @@ namespace PictureScan.Tests
             var show = Assert.IsType<PictureShow>(frame.Content);
             Assert.Same(tapped.Source, show.image1.Source);
             var moved = Assert.IsType<TranslateTransform>(show.image1.RenderTransform);
-            Assert.Equal((100, 250), (moved.X, moved.Y));
+            Assert.Equal((99, 249), (moved.X, moved.Y));
             frame.GoBack();
             Assert.Same(main, frame.Content);
         }

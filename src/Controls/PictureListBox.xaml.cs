@@ -107,7 +107,8 @@ namespace PictureScan.Controls
                     item.Height = 180;
                     item.Width = 190;
                     BitmapImage bi = new BitmapImage();
-                    bi.SetSource(p.GetImage());
+                    using (var stream = p.GetImage())
+                        bi.SetSource(stream);
                     item.img.Source = bi;
 
                     imgs.Add(item);

@@ -17,9 +17,10 @@ namespace PictureScan.Controls
             // the current value again.
             image1.Source = PictureListBoxItem.bi ;
 
-            // The constructor runs before layout, so these sizes are normally zero at this point.
-            double height = image1.ActualHeight;
-            double widcth = image1.ActualWidth;
+            // The constructor runs before layout, when the image's actual sizes are still zero, so the
+            // picture's own decoded sizes are used.
+            double height = PictureListBoxItem.bi.PixelHeight;
+            double widcth = PictureListBoxItem.bi.PixelWidth;
 
 
             // Only moves when a MultiTouchBehavior is attached, which the page's XAML does attach.
