@@ -20,13 +20,13 @@ namespace PictureScan.Controls
             // The constructor runs before layout, when the image's actual sizes are still zero, so the
             // picture's own decoded sizes are used.
             double height = PictureListBoxItem.bi.PixelHeight;
-            double widcth = PictureListBoxItem.bi.PixelWidth;
+            double width = PictureListBoxItem.bi.PixelWidth;
 
 
             // Only moves when a MultiTouchBehavior is attached, which the page's XAML does attach.
-            var b = Interaction.GetBehaviors(this.image1).OfType<MultiTouchBehavior>();
-            if(b.ToList().Count > 0)
-            b.First().Move(new System.Windows.Point(100, 250),widcth,height );
+            var behaviors = Interaction.GetBehaviors(this.image1).OfType<MultiTouchBehavior>();
+            if(behaviors.ToList().Count > 0)
+            behaviors.First().Move(new System.Windows.Point(100, 250),width,height );
         }
     }
 }
