@@ -29,9 +29,6 @@ namespace PictureScan.Controls
         {
             MediaLibrary library = new MediaLibrary();
             _pictureCollection = library.Pictures;
-
-            int i = _pictureCollection.Count;
-
         }
 
 
@@ -146,32 +143,32 @@ namespace PictureScan.Controls
         {
             if (items == null) return;
 
-            int i = Direction == PageOrientation.Portrait ? 2 : 3;
+            int columns = Direction == PageOrientation.Portrait ? 2 : 3;
 
-            List<PictureListBoxItem> items1 = new List<PictureListBoxItem>();
+            List<PictureListBoxItem> line = new List<PictureListBoxItem>();
 
-            for (int item = 0; item < items.Count; item++)
+            for (int index = 0; index < items.Count; index++)
             {
-                var remain = item % i;
+                var remain = index % columns;
 
                 // Flushes the finished row when the next one begins; index 0 is skipped so no
                 // empty first row appears.
-                if (remain == 0 && item != 0)
+                if (remain == 0 && index != 0)
                 {
 
-                    AddItemLine(items1);
+                    AddItemLine(line);
 
-                    items1.Clear();
+                    line.Clear();
 
                 }
 
-                items1.Add(items[item]);
+                line.Add(items[index]);
 
                 // Flushes the last, possibly partial row. An empty list adds no rows at all.
-                if (item == items.Count-1)
+                if (index == items.Count-1)
                 {
-                    AddItemLine(items1);
-                    items1.Clear();
+                    AddItemLine(line);
+                    line.Clear();
                 }
             }
         }
