@@ -30,9 +30,9 @@ namespace PictureScan.Controls
             (Application.Current.RootVisual as PhoneApplicationFrame).Navigate(new Uri("/Controls/PictureShow.xaml", UriKind.Relative)); 
         }
 
-        public void Select(bool s)
+        public void Select(bool selected)
         {
-            if (s)
+            if (selected)
             {
                 imgborder.BorderBrush = new SolidColorBrush(Colors.Blue);
                 img.Opacity = 0.8;
